@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Represents an equipment slot that the player can manipulate, such as an equipped piece of armor or a weapon.
+/// </summary>
+
+[AddComponentMenu("NGUI/Examples/UI Equipment Slot")]
+public class UIEquipmentSlot : UIItemSlot
+{
+	public InvEquipment equipment;
+	public InvBaseItem.Slot slot;
+
+	protected override InvGameItem observedItem { get { return (equipment != null) ? equipment.GetItem(slot) : null; } }
+
+	protected override InvGameItem Replace (InvGameItem item) { return (equipment != null) ? equipment.Replace(slot, item) : item; }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class quitgame : MonoBehaviour {
+
+	void OnClick () 
+	{
+
+		Application.Quit();
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class rialcountlabel : MonoBehaviour 
+{
+     public UILabel labelrials;
+	
+	void FixedUpdate ()
+	{
+		labelrials.text = ""+playerpurchases.rubies;
+		
+		}
+	}
