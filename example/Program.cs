@@ -144,12 +144,7 @@ public static class Program
 		var unit = Engine.Prefab(name);
 		unit.tag = tag;
 		unit.layer = layer;
-		var health = unit.AddComponent<mobhealth>();
-		health.MaxHealth = 50;
-		health.UIBar = healthBar;
-		health.height = 1;
-		health.ScaleX = 1;
-		health.ScaleY = 1;
+		Health(unit, 50, 1, healthBar);
 		unit.AddComponent<tk2dSpriteAnimator>();
 		unit.AddComponent<Collider>();
 		return unit;
@@ -171,10 +166,16 @@ public static class Program
 		var structure = new GameObject(name) { tag = tag, layer = layer };
 		structure.transform.position = new Vector3(x, 0, 0);
 		structure.AddComponent<Collider>().radius = 2;
-		var health = structure.AddComponent<mobhealth>();
-		health.MaxHealth = 1000;
+		return Health(structure, 1000, 3, healthBar);
+	}
+
+	/// <summary>Health with its bar shown above the object.</summary>
+	static mobhealth Health(GameObject go, float maxHealth, float height, GameObject healthBar)
+	{
+		var health = go.AddComponent<mobhealth>();
+		health.MaxHealth = maxHealth;
 		health.UIBar = healthBar;
-		health.height = 3;
+		health.height = height;
 		health.ScaleX = 1;
 		health.ScaleY = 1;
 		return health;

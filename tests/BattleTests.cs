@@ -177,16 +177,17 @@ public class BattleTests
 	}
 
 	[Theory]
-	[InlineData("EnemyBase", 0, 1f, 1, 0, 1, 0)]
-	[InlineData("EnemyBarrack", 10, 1.5f, 0, 0, 1, 0)]
-	[InlineData("PlayerBase", 0, 1f, 0, 1, 0, 0)]
-	[InlineData("PlayerBarrack", 0, 1f, 0, 0, 0, 3)]
-	[InlineData("EnemyBarrackSpawn", 10, 1.5f, 0, 0, 1, 4)]
-	public void EachStructureTagScalesWithTheZoneAndHasItsOwnEffect(string tag, int points, float agression, int basedown, int playerbasedown, int counted, int spawned)
+	[InlineData("EnemyBase", 1f, 0, 1f, 1, 0, 1, 0)]
+	[InlineData("EnemyBarrack", 1f, 10, 1.5f, 0, 0, 1, 0)]
+	[InlineData("PlayerBase", 1f, 0, 1f, 0, 1, 0, 0)]
+	[InlineData("PlayerBarrack", 1f, 0, 1f, 0, 0, 0, 3)]
+	[InlineData("EnemyBarrackSpawn", 1f, 10, 1.5f, 0, 0, 1, 4)]
+	[InlineData("EnemyBarrackSpawn", 1.5f, 10, 2f, 0, 0, 1, 6)]
+	public void EachStructureTagScalesWithTheZoneAndHasItsOwnEffect(string tag, float agressionBefore, int points, float agression, int basedown, int playerbasedown, int counted, int spawned)
 	{
 		Scene.Fresh();
 		globalcontroller.Zone = 3;
-		globalcontroller.agression = 1;
+		globalcontroller.agression = agressionBefore;
 		globalcontroller.points = globalcontroller.basedown = globalcontroller.playerbasedown = 0;
 		Events.bases = Events.barraks = 0;
 		var mob = Engine.Prefab("mob");

@@ -94,6 +94,13 @@ public class InterfaceTests
 		Assert.Equal(10, pan.transform.position.x, 3);
 		Engine.Release(0);
 		Engine.Frame(1 / 60f);
+		pan.MouseUse = false;
+		Input.touchCount = 1;
+		Engine.Press(0);
+		Engine.Frame(1 / 60f);
+		Input.mousePosition = new Vector3(-4928, 360, 0);
+		Engine.Run(0.1f);
+		Assert.Equal(9, pan.transform.position.x, 3);
 
 		var held = Scene.Add<cancameramove>(c => c.MoveCamera = pan.gameObject);
 		held.gameObject.SendMessage("OnMouseDown");

@@ -7,10 +7,9 @@ public class InvBaseItem
 {
 	public enum Slot { None, Weapon, Shield, Body, Head }
 
-	public string name;
 	public Slot slot;
-	public int minItemLevel = 1;
-	public int maxItemLevel = 50;
+	public int minItemLevel;
+	public int maxItemLevel;
 }
 
 public class InvGameItem
