@@ -74,8 +74,7 @@ public static class Program
 		var camera = new GameObject("Main Camera") { tag = "MainCamera" };
 		camera.transform.position = new Vector3(0, 0, -10);
 		camera.AddComponent<Camera>();
-		var pan = camera.AddComponent<cameramove>();
-		pan.minPosX = -10;
+		camera.AddComponent<cameramove>();
 
 		new GameObject("Bottom");
 		new GameObject("Top");

@@ -4,7 +4,7 @@ public class cameramove : MonoBehaviour
 {
 
 	//константы - границы панорамирования
-	public float minPosX = 10f;
+	public float minPosX = -10f;
 	public float maxPosX = 10f;
 	public float minPosY = -10f;
 	public float maxPosY = 10f;
@@ -60,7 +60,7 @@ public class cameramove : MonoBehaviour
 				}
 
 		// Управление мышкой - для пк
-		if (MouseUse) {
+		if (MouseUse && Input.touchCount == 0) {
 			//старт 
 			if (Input.GetMouseButtonDown(0)) {
 				startpoint = startray.GetPoint(10);

@@ -21,7 +21,7 @@ void Start()
                 if (value == 1)
                 {
 					NGUITools.SetActive(CheckBoxChecked, true);
-					NGUITools.SetActive(CheckBox, true);					
+					NGUITools.SetActive(CheckBox, false);					
                 }
             });
             break;
@@ -71,7 +71,7 @@ void Start()
                 if (value == 1)
                 {
 					NGUITools.SetActive(CheckBoxChecked, true);
-					NGUITools.SetActive(CheckBox, true);					
+					NGUITools.SetActive(CheckBox, false);					
                 }
             });
             break;
@@ -121,7 +121,7 @@ void Start()
                 if (value == 1)
                 {
 					NGUITools.SetActive(CheckBoxChecked, true);
-					NGUITools.SetActive(CheckBox, true);					
+					NGUITools.SetActive(CheckBox, false);					
                 }
             });
             break;
@@ -171,7 +171,7 @@ void Start()
                 if (value == 1)
                 {
 					NGUITools.SetActive(CheckBoxChecked, true);
-					NGUITools.SetActive(CheckBox, true);					
+					NGUITools.SetActive(CheckBox, false);					
                 }
             });
             break;

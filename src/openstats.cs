@@ -17,6 +17,9 @@ public class openstats : MonoBehaviour
             {
                 openstats currhover = currStats.GetComponent<openstats>();
                 currhover.isopen = false;
+                NGUITools.SetActive(currhover.StatsDamage, false);
+                NGUITools.SetActive(currhover.StatsHealth, false);
+                NGUITools.SetActive(currhover.StatsCountWar, false);
             }
 
 

@@ -80,7 +80,6 @@ public class InterfaceTests
 		{
 			m.gameObject.tag = "MainCamera";
 			m.gameObject.AddComponent<Camera>();
-			m.minPosX = -10;
 		});
 		Input.mousePosition = new Vector3(640, 360, 0);
 		Engine.Press(0);
@@ -94,7 +93,6 @@ public class InterfaceTests
 		Assert.Equal(10, pan.transform.position.x, 3);
 		Engine.Release(0);
 		Engine.Frame(1 / 60f);
-		pan.MouseUse = false;
 		Input.touchCount = 1;
 		Engine.Press(0);
 		Engine.Frame(1 / 60f);
