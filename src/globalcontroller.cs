@@ -122,12 +122,10 @@ void Update()
 		Camera.gameObject.transform.position = new Vector3(2,-0.1f,-11.3f);
 	}
 	var PanelEscape = GameObject.Find("PanelEsc");
-	// The local names are swapped relative to the panels they find. The logic only checks whether
-	// any of the panels is active.
-	var PanelGameOver = GameObject.Find("PanelGameWin");
-	var PanelWin = GameObject.Find("PanelGameFail");	
+	var PanelWin = GameObject.Find("PanelGameWin");
+	var PanelFail = GameObject.Find("PanelGameFail");	
 	// While any overlay panel is active, the HUD groups are hidden and the canvas is shown.
-	if (PanelEscape != null || PanelGameOver != null || PanelWin != null){
+	if (PanelEscape != null || PanelWin != null || PanelFail != null){
 		canvas.SetActive(true);		
 		bottom.SetActive(false);
 		top.SetActive(false);
@@ -138,7 +136,7 @@ void Update()
 		top.SetActive(true);
 		top_right.SetActive(true);
 	};
-	if (PanelGameOver != null){
+	if (PanelWin != null){
 		var Events = GameObject.FindObjectOfType<Events>();
 			if(Events != null && Events.achievements_obj != null && Events.leaderboard_obj != null)
 			{

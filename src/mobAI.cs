@@ -89,21 +89,21 @@ void Update()
 void findtarget()
 {
     var targets = Physics.OverlapSphere(transform.position, attackradius, WarriorLayerMask.value);
-    Transform currentTarget;
-    float distancex;
-    var closest = (Transform)null;
+    Transform candidate;
+    float candidateDistance;
+    Transform closest = null;
     var position = transform.position;
     var minDist = float.MaxValue;
     foreach (var target in targets)
     {
-        currentTarget = target.transform;
-        distancex = Vector3.Distance(position, currentTarget.position);
+        candidate = target.transform;
+        candidateDistance = Vector3.Distance(position, candidate.position);
         // The explicit radius check also filters out colliders that overlap the sphere while their
         // centre lies outside it.
-        if (distancex < attackradius && distancex < minDist)
+        if (candidateDistance < attackradius && candidateDistance < minDist)
         {
-            closest = currentTarget;
-            minDist = distancex;
+            closest = candidate;
+            minDist = candidateDistance;
         }
     }
     currenttarget = closest;
