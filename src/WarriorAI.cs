@@ -72,7 +72,7 @@ public class WarriorAI : MonoBehaviour {
                                     if (reloadTimer <= 0)
                                     {
 										//бьем моба
-										mobhealth mobhp = ((Transform)currenttarget).GetComponent<mobhealth>();
+										mobhealth mobhp = currenttarget.GetComponent<mobhealth>();
 									    // The target must carry a mobhealth, or this throws.
 									    mobhp.CurHealth -= damage;
 									    reloadTimer = reloadCooldown;

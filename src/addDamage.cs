@@ -14,7 +14,6 @@ public class addDamage : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		WarriorAI WarriorInfo = Warrior.GetComponent<WarriorAI>();
 		labelDamage.text = "" + cost;
 	}
 

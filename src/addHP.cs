@@ -14,7 +14,6 @@ public class addHP : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		mobhealth WarriorInfo = Warrior.GetComponent<mobhealth>();
 		labelHP.text = "" + cost;
 	}
 

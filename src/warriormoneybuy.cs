@@ -31,7 +31,7 @@ void OnClick()
 	{
 		globalcontroller.points -= WarriorCostMoney;
 		NGUITools.SetActive(PanelToClose, false);
-		var go = NGUITools.AddChild(ParentPanel, WarriorTypeGUI);
+		NGUITools.AddChild(ParentPanel, WarriorTypeGUI);
 			// isTank set to 0 marks the simple warrior; any other value marks the tank. The flag
 			// hides this warrior in the buy menu.
 			if(isTank==0)

@@ -30,7 +30,7 @@ void OnClick()
 	{
 		globalcontroller.points -= WarriorCostRuby;
 		NGUITools.SetActive(PanelToClose, false);
-		var go = NGUITools.AddChild(ParentPanel, WarriorTypeGUI);
+		NGUITools.AddChild(ParentPanel, WarriorTypeGUI);
 			// isTank set to 0 marks the DD warrior; any other value marks the donate tank.
 			if(isTank==0)
 			{
